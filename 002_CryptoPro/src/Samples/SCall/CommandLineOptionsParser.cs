@@ -23,7 +23,7 @@ namespace Samples.SCall
         /// <summary>
         /// Конструктор: определяет префиксы/префикс, с которых начинаются параметры командной строки
         /// </summary>
-        /// <param name="messages">Сообщения ошибок (см. класс <see cref="Messages"/> для индексов в массиве)</param>
+        /// <param name="messages">Сообщения ошибок (см. класс <see cref="ArgsParserMessages"/> для индексов в массиве)</param>
         /// <param name="prefixes">Префиксы параметров командной строки (чаще всего '-' или '/' в *nix и windows соответственно).</param>
         public CommandLineOptionsParser(string[] messages, char[] prefixes)
         {
@@ -143,7 +143,7 @@ namespace Samples.SCall
 
                 if (prefixes_.Length > 0 && !bPrefix) {
                     // Shows the argument and how it would look with the first prefix.
-                    Console.WriteLine(messages_[(int)Messages.NoPrefix], s, prefixes_[0] + s);
+                    Console.WriteLine(messages_[(int)ArgsParserMessages.ArgNoPrefix], s, prefixes_[0] + s);
                     return false;
                 }
                     
@@ -151,14 +151,14 @@ namespace Samples.SCall
                 // ищем аргумент командной строки и, если он не найден выходим с ошибкой
                 if ( ( !options_.TryGetValue(s,out co) ) && (!aliases_.TryGetValue(s, out co)) )
                 {
-                    Console.WriteLine(messages_[(int)Messages.OptionIsUnknown], s);
+                    Console.WriteLine(messages_[(int)ArgsParserMessages.ArgIsUnknown], s);
                     return false;
                 }
 
                 // если аргумент может встречаться только один раз, но он уже найден, то выходим
                 if (co.Single && co.Found)
                 {
-                    Console.WriteLine(messages_[(int)Messages.OptionDoubleOccurance], s);
+                    Console.WriteLine(messages_[(int)ArgsParserMessages.ArgDoubleOccurance], s);
                     return false;
                 }
 
@@ -168,7 +168,7 @@ namespace Samples.SCall
                 // если данных после аргумента недостаточно - выходим с ошибкой
                 if (co.ParametersQuant > 0 && pos+co.ParametersQuant > args.Length)
                 {
-                    Console.WriteLine(messages_[(int)Messages.OptionRequiredParameters], s, co.ParametersQuant);
+                    Console.WriteLine(messages_[(int)ArgsParserMessages.ArgRequiredSubargs], s, co.ParametersQuant);
                     return false;
                 }
                 
@@ -196,7 +196,7 @@ namespace Samples.SCall
             {
                 if (v.Value.Required && !v.Value.Found)
                 {
-                    Console.WriteLine(messages_[(int)Messages.RequiredOptionNotFound], v.Key);
+                    Console.WriteLine(messages_[(int)ArgsParserMessages.ArgRequiredNotFound], v.Key);
                     return false;
                 }
             }
