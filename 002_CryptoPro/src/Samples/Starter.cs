@@ -26,7 +26,7 @@ namespace Samples
                 List<string> commands = new List<string>();
                 foreach (Type t in assembly.GetTypes())
                 {
-                    if (t.FullName.StartsWith(defaultNamespace) && FindMain(t, methods) != null)
+                    if (t.FullName.StartsWith(defaultNamespace, StringComparison.Ordinal) && FindMain(t, methods) != null)
                         commands.Add(t.FullName.Substring(defaultNamespace.Length));
                 }
                 commands.Sort(StringComparer.Ordinal);
