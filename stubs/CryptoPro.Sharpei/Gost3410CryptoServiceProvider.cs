@@ -66,11 +66,6 @@ namespace CryptoPro.Sharpei
                 File.WriteAllBytes(file, privateKey_.D.ToByteArrayUnsigned());
         }
 
-        public override string SignatureAlgorithm
-        {
-            get { return "GOST R 34.10-2001"; }
-        }
-
         /// <summary>
         /// The public key only, as &lt;GostKeyValue&gt;&lt;PublicKey&gt;base64 SubjectPublicKeyInfo&lt;/PublicKey&gt;&lt;/GostKeyValue&gt;.
         /// </summary>
