@@ -14,6 +14,7 @@ using Org.BouncyCastle.Crypto.Parameters;
 using Org.BouncyCastle.Crypto.Signers;
 using Org.BouncyCastle.Math;
 using Org.BouncyCastle.Security;
+using Org.BouncyCastle.Utilities;
 using Org.BouncyCastle.X509;
 
 namespace CryptoPro.Sharpei
@@ -100,8 +101,8 @@ namespace CryptoPro.Sharpei
             signer.Init(true, new ParametersWithRandom(privateKey_, new SecureRandom()));
             BigInteger[] rs = signer.GenerateSignature(hash);
             byte[] signature = new byte[64];
-            rs[1].ToByteArrayUnsigned().CopyTo(signature, 32 - rs[1].ToByteArrayUnsigned().Length);
-            rs[0].ToByteArrayUnsigned().CopyTo(signature, 64 - rs[0].ToByteArrayUnsigned().Length);
+            BigIntegers.AsUnsignedByteArray(32, rs[1]).CopyTo(signature, 0);
+            BigIntegers.AsUnsignedByteArray(32, rs[0]).CopyTo(signature, 32);
             return signature;
         }
 
