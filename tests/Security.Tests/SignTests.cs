@@ -64,7 +64,8 @@ namespace Security.Tests
 
         [Theory]
         [InlineData("Sign -hash 123", "Error, HEX string is odd length.\n")]
-        [InlineData("Sign -hash zz", "")]
+        [InlineData("Sign -hash zz", "Error, HEX string has a non-hex digit.\n")]
+        [InlineData("Sign -hash 0z", "Error, HEX string has a non-hex digit.\n")]
         [InlineData("Sign -algkey NOPE", "Error, unknown algorithm name: NOPE\n")]
         [InlineData("Sign -algsign CryptoPro.Sharpei.GostSignatureDeformatter", "Error, unknown algorithm name: CryptoPro.Sharpei.GostSignatureDeformatter\n")]
         [InlineData("Verify -algverify NOPE", "Error, unknown algorithm name: NOPE\n")]

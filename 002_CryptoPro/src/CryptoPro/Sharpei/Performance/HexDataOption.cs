@@ -60,16 +60,21 @@ namespace CryptoPro.Sharpei.Performance
                 else
                 {
                     int hi, lo;
-                    // An invalid digit fails without a message, unlike odd length.
                     if (!isxdigit(src[srcPos], out hi))
+                    {
+                        Console.WriteLine(Resources.ErrHexInvalidDigit);
                         return false;
+                    }
                     if (srcPos + 1 == src.Length)
                     {
                         Console.WriteLine(Resources.ErrHexIsOddLength);
                         return false;
                     }
                     if (!isxdigit(src[srcPos + 1], out lo))
+                    {
+                        Console.WriteLine(Resources.ErrHexInvalidDigit);
                         return false;
+                    }
 
                     srcPos += 2;
                     // For example, "1f" gives hi 1 and lo 15, so 0x1F.

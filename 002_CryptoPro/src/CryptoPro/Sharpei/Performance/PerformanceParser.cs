@@ -6,7 +6,7 @@ namespace CryptoPro.Sharpei.Performance
     internal class PerformanceParser : CommandLineOptionsParser
     {
         /// <summary>
-        /// Order must follow the Messages indices the base parser uses to pick a message.
+        /// Order must follow the ArgsParserMessages indices the base parser uses to pick a message.
         /// </summary>
         private static string [] pmessages = {
                 Resources.ParserOptionIsUnknown,

@@ -85,7 +85,7 @@ namespace CryptoPro.Sharpei.Performance.Properties {
         }
         
         /// <summary>
-        ///   Ищет локализованную строку, похожую на &quot;&lt;hashalg&gt; HashAlgorithm class name. Defaut is GOST3411.&quot;.
+        ///   Ищет локализованную строку, похожую на &quot;&lt;csptest&gt; Hash as csptest /hash does: fixed data, one running hash over all cycles.&quot;.
         /// </summary>
         internal static string CsptestHashOptionHelp {
             get {
@@ -112,7 +112,16 @@ namespace CryptoPro.Sharpei.Performance.Properties {
         }
         
         /// <summary>
-        ///   Ищет локализованную строку, похожую на &quot;Error, HEX string for option {0} is odd length.&quot;.
+        ///   Ищет локализованную строку, похожую на Error, HEX string has a non-hex digit..
+        /// </summary>
+        internal static string ErrHexInvalidDigit {
+            get {
+                return ResourceManager.GetString("ErrHexInvalidDigit", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Ищет локализованную строку, похожую на &quot;Error, HEX string is odd length.&quot;.
         /// </summary>
         internal static string ErrHexIsOddLength {
             get {
@@ -148,7 +157,7 @@ namespace CryptoPro.Sharpei.Performance.Properties {
         }
         
         /// <summary>
-        ///   Ищет локализованную строку, похожую на &quot;Error, option {0} with parameter &quot;{1}&quot; and option {2} can not be used together&quot;.
+        ///   Ищет локализованную строку, похожую на &quot;Error, option {0} and option {1} with parameter &quot;{2}&quot; can not be used together&quot;.
         /// </summary>
         internal static string ErrOptionsIncompatibleValue1 {
             get {
@@ -184,7 +193,7 @@ namespace CryptoPro.Sharpei.Performance.Properties {
         }
         
         /// <summary>
-        ///   Ищет локализованную строку, похожую на &quot;&lt;fixedfill&gt; Fill test message with &lt;fixed value&gt; = 1. Value is random by default.&quot;.
+        ///   Ищет локализованную строку, похожую на &quot;&lt;fixedfill&gt; Fill test message with &lt;fixed value&gt; = byte index XOR 0xCD. Value is random by default.&quot;.
         /// </summary>
         internal static string FixedFillOptionHelp {
             get {
@@ -211,7 +220,7 @@ namespace CryptoPro.Sharpei.Performance.Properties {
         }
         
         /// <summary>
-        ///   Ищет локализованную строку, похожую на Help of sign command..
+        ///   Ищет локализованную строку, похожую на Help of hash command..
         /// </summary>
         internal static string HelpHashHeader {
             get {
@@ -220,8 +229,7 @@ namespace CryptoPro.Sharpei.Performance.Properties {
         }
         
         /// <summary>
-        ///   Ищет локализованную строку, похожую на &quot;Programm for measurement performance of CryptoPro.Sharpei version 1.01.
-        ///To get some command help use command Help.&quot;.
+        ///   Ищет локализованную строку, похожую на &quot;&lt;help&gt; Print this help and run nothing.&quot;.
         /// </summary>
         internal static string HelpOnCommandHelp {
             get {
@@ -308,7 +316,7 @@ namespace CryptoPro.Sharpei.Performance.Properties {
         }
         
         /// <summary>
-        ///   Ищет локализованную строку, похожую на Error, option &quot;{0}&quot; has no prefix..
+        ///   Ищет локализованную строку, похожую на Error, option &quot;{0}&quot; has no prefix, use &quot;{1}&quot;..
         /// </summary>
         internal static string ParserOptionNoPrefix {
             get {
@@ -335,7 +343,7 @@ namespace CryptoPro.Sharpei.Performance.Properties {
         }
         
         /// <summary>
-        ///   Ищет локализованную строку, похожую на &quot;Command={0} Speed={1}kByte/s.&quot;.
+        ///   Ищет локализованную строку, похожую на &quot;Command={0} Time={1}s. Speed={2}kByte/s.&quot;.
         /// </summary>
         internal static string ProgramOutputSpeedKbS {
             get {
@@ -407,9 +415,7 @@ namespace CryptoPro.Sharpei.Performance.Properties {
         }
         
         /// <summary>
-        ///   Ищет локализованную строку, похожую на //------------------------------------- Length: 100 bytes --------------------------------------
-        ///// {1} .
-        ///// --------------------------------------------------------------.
+        ///   Ищет локализованную строку, похожую на Length.
         /// </summary>
         internal static string UtilsOutputLength {
             get {
