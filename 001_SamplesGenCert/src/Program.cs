@@ -49,7 +49,7 @@ namespace Samples.GenCert
         {
             ICertRequest2 icertRequest2 = new CCertRequestClass();
             int disposition = icertRequest2.Submit(
-                (int)(CR_IN_PKCS10 | CR_IN_BASE64), //_In_  LONG Flags,
+                CR_IN_PKCS10 | CR_IN_BASE64, //_In_  LONG Flags,
                 request, // _In_  const BSTR strRequest,
                 "UserAgent:Mozilla/4.0 (compatible; MSIE 7.0; Windows NT 5.1; .NET CLR 2.0.50727; InfoPath.1; .NET CLR 3.0.04506.30)\r\n", //_In_  BSTR strAttributes,
                 address
@@ -59,7 +59,7 @@ namespace Samples.GenCert
             {
                 throw new CryptographicException("Сертификат не получен.");
             }
-            return icertRequest2.GetCertificate(1);
+            return icertRequest2.GetCertificate(CR_OUT_BASE64);
 
         }
 
