@@ -44,7 +44,7 @@ namespace CryptoPro.Sharpei.Performance
             // mode. Both values are known only after parsing.
             if (obj.csptest_.Value && obj.bufferSize_.IsStream)
             {
-                Console.WriteLine(Resources.ErrOptionsIncompatibleValue1, obj.csptest_.Name, obj.bufferSize_.Name, "stream");
+                Console.WriteLine(Resources.ErrOptionsIncompatibleValue1, obj.csptest_.Name, obj.bufferSize_.Name, BufferSizeOrStreamOption.StreamValue);
                 return;
             }
 
@@ -99,7 +99,6 @@ namespace CryptoPro.Sharpei.Performance
                 // initialTime is taken, so this pass is not timed.
                 hashalg.TransformBlock(new byte[32], 0, 8, null, 0);
                 hashalg.TransformFinalBlock(new byte[32], 0, 8);
-                byte[] warmUpHash = hashalg.Hash;
                 hashalg.Initialize();
             }
 
@@ -150,15 +149,15 @@ namespace CryptoPro.Sharpei.Performance
             else
                 RandomFill(hashalg, data);
 
-            MemoryStream ms = new MemoryStream(data);
+            MemoryStream stream = new MemoryStream(data);
 
             if (step0_.Value)
             {
-                hashalg.ComputeHash(ms);
+                hashalg.ComputeHash(stream);
                 hashalg.Initialize();
                 // ComputeHash reads the stream to its end, so it must be rewound before the timed
                 // passes.
-                ms.Seek(0, SeekOrigin.Begin);
+                stream.Seek(0, SeekOrigin.Begin);
             }
 
             byte[] outputhash = new byte[0];
@@ -168,14 +167,14 @@ namespace CryptoPro.Sharpei.Performance
             {
                 hashalg.Initialize();
                 // Rewind each cycle, or later cycles would hash zero bytes.
-                ms.Seek(0, SeekOrigin.Begin);
-                outputhash = hashalg.ComputeHash(ms);
+                stream.Seek(0, SeekOrigin.Begin);
+                outputhash = hashalg.ComputeHash(stream);
             }
 
             DateTime finalTime = DateTime.Now;
 
             TimeSpan timeSpan = finalTime - initialTime;
-            double ms2 = timeSpan.TotalMilliseconds/cycles_.Value;
+            double ms = timeSpan.TotalMilliseconds/cycles_.Value;
 
             if (outputHashValue_.Value)
                 Utils.cwbyte("Hash", outputhash);
@@ -183,7 +182,7 @@ namespace CryptoPro.Sharpei.Performance
             Console.WriteLine(Resources.ProgramOutputSpeedKbS,
                 "Hash",
                 (timeSpan.TotalMilliseconds/1000.0),
-                (dataSize_.Value/ms2));
+                (dataSize_.Value/ms));
         }
 
         /// <summary>
@@ -204,7 +203,6 @@ namespace CryptoPro.Sharpei.Performance
                 hashalg.Initialize();
             }
 
-            byte[] outputhash = new byte[0];
             DateTime initialTime = DateTime.Now;
 
             for (int i = 0; i < cycles_.Value; i++)
@@ -229,8 +227,7 @@ namespace CryptoPro.Sharpei.Performance
                 // Closes the running hash only after timing and only when output is asked. The
                 // printed value covers the data repeated cycles times.
                 hashalg.TransformFinalBlock(new byte [] {}, 0, 0);
-                outputhash = hashalg.Hash;
-                Utils.cwbyte("Hash", outputhash);
+                Utils.cwbyte("Hash", hashalg.Hash);
             }
 
             Console.WriteLine(Resources.ProgramOutputSpeedKbS,
