@@ -76,19 +76,19 @@ namespace Samples.SCall
             if (prefixes_.Length > 0)
                 prefix = prefixes_[0];
 
-            string [] halfs;
+            string [] helpLines;
             int i;
 
             foreach (var v in options_) {
-                // Every option must have a Help with some text. halfs[0] is read even when
+                // Every option must have a Help with some text. helpLines[0] is read even when
                 // splitting leaves nothing.
-                halfs = v.Value.Help.Split(new string [] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries);
+                helpLines = v.Value.Help.Split(new string [] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries);
                 // Descr is shown, not Name, so the two must agree for the help to match what the
                 // user types.
-                Console.WriteLine("  {0}{1,-20} {2}", prefix, v.Value.Descr, halfs[0]);
-                for (i = 1; i < halfs.Length; i++)
+                Console.WriteLine("  {0}{1,-20} {2}", prefix, v.Value.Descr, helpLines[0]);
+                for (i = 1; i < helpLines.Length; i++)
                 {
-                    Console.WriteLine("   {0,-20} {1}", ' ', halfs[i]);
+                    Console.WriteLine("   {0,-20} {1}", ' ', helpLines[i]);
                 }
             }
         }

@@ -23,7 +23,7 @@ namespace CryptoPro.Sharpei.Performance
         {
             // Main is private and static, so GetMethod needs NonPublic | Static; without them it
             // returns null.
-            MethodInfo mii = typeof(Program).GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static);
+            MethodInfo mainMethod = typeof(Program).GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static);
             // The three resource strings are passed by position: title, footer, invalid-command
             // text.
             return Starter.Start(ProgramName, DefaultNamespace,
@@ -34,7 +34,7 @@ namespace CryptoPro.Sharpei.Performance
                     Resources.ProgramInvalidCommand
                 },
                 args,
-                new MethodInfo[] { mii }
+                new MethodInfo[] { mainMethod }
                 );
         }
     }
