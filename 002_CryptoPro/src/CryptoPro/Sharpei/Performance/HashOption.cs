@@ -50,7 +50,7 @@ namespace CryptoPro.Sharpei.Performance {
             Name = "block";
             Descr = "block <size>";
             Help = String.Format(Properties.Resources.Culture,
-                Properties.Resources.BufferSizeOrStreamOptionHelp, 1024, StreamValue);
+                Properties.Resources.BufferSizeOrStreamOptionHelp, value_, StreamValue);
         }
         /// <summary>
         /// The word "stream" is compared case-insensitively and leaves value_ untouched, so Value

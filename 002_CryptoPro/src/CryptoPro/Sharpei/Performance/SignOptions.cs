@@ -103,7 +103,8 @@ namespace CryptoPro.Sharpei.Performance {
             }
             value_ = args[pos];
             return true;
-        }       public string Value {
+        }
+        public string Value {
             get { return value_; }
         }
     };

@@ -31,7 +31,7 @@ namespace CryptoPro.Sharpei.Performance
             Console.WriteLine("{0}. {1}:{2}", info, Resources.UtilsOutputLength, data.Length);
 
             int start = 0;
-            System.Text.StringBuilder buffer = new StringBuilder(50);
+            StringBuilder buffer = new StringBuilder(50);
             while (start < data.Length)
             {
                 buffer.Length = 0;
