@@ -41,8 +41,6 @@ namespace CryptoPro.Sharpei
         /// </summary>
         public Gost3410CryptoServiceProvider(CspParameters parameters)
         {
-            KeySizeValue = 512;
-            LegalKeySizesValue = new KeySizes[] { new KeySizes(512, 512, 0) };
             string file = null;
             if (parameters != null)
             {
